@@ -48,8 +48,8 @@ namespace BildfplBL.Serializers
     private void CreatePDF(PdfDocument doc)
     {
       PdfPage page = doc.AddPage();
-      page.Orientation = this.Settings.PageOrientation;
       page.Size = this.Settings.PageSize;
+      page.Orientation = this.Settings.PageOrientation;
       _gfx = XGraphics.FromPdfPage(page);
       _tf = new XTextFormatter(_gfx);
       _textBB = new XRect(this.Settings.LeftMargin.Point, this.Settings.TopMargin.Point, _gfx.PageSize.Width - this.Settings.LeftMargin.Point - this.Settings.RightMargin.Point, _gfx.PageSize.Height - this.Settings.TopMargin.Point - this.Settings.BottomMargin.Point);
@@ -74,7 +74,7 @@ namespace BildfplBL.Serializers
       foreach (Train t in this.Fpl.Trains)
       {
         // Farbe der Ganglinie
-        _gfx.DrawRectangle(new XSolidBrush(XColor.FromArgb(t.Color)), bb.X, bb.Y + height, _numberHeight, _numberHeight);
+        _gfx.DrawRectangle(new XSolidBrush(XColor.FromArgb(t.Color.ToArgb())), bb.X, bb.Y + height, _numberHeight, _numberHeight);
         // Name
         XSize size = _gfx.MeasureString(t.Name, this.Settings.LegendNameFont, XStringFormats.TopLeft, this.Settings.LegendWidth.Point - offset);
         _tf.DrawString(t.Name, this.Settings.LegendNameFont, brush, new XRect(bb.X + offset, bb.Y + height, size.Width, size.Height), XStringFormats.TopLeft);
@@ -100,7 +100,7 @@ namespace BildfplBL.Serializers
       foreach (Train train in this.Fpl.Trains)
       {
         // Farbe der Ganglinie
-        XPen pen = new XPen(XColor.FromArgb(train.Color), 2);
+        XPen pen = new XPen(XColor.FromArgb(train.Color.ToArgb()), 2);
         // Vorheriger Punkt
         DateTime? prevTime = null;
         decimal? prevDist = null;

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using alleNor.CommonBL.Entities;
 using PdfSharp;
 using PdfSharp.Drawing;
+using PdfSharp.Fonts;
 
 namespace BildfplBL.Serializers
 {
@@ -11,6 +12,14 @@ namespace BildfplBL.Serializers
 	/// </summary>
 	public class FplPdfCreatorSettings
 	{
+		static FplPdfCreatorSettings()
+		{
+			// PDFsharp 6 finds no system fonts on Linux without a resolver. Every FplPdfCreator
+			// gets its fonts from these settings, so they set it up.
+			if (GlobalFontSettings.FontResolver == null)
+				GlobalFontSettings.FontResolver = new PdfSharp.Snippets.Font.FailsafeFontResolver();
+		}
+
 		/// <summary>
 		/// Defaults are A4 landscape with 15 mm top and 20 mm side and bottom margins, a 50 mm
 		/// legend and Arial fonts from 9 to 13 pt.
@@ -24,15 +33,15 @@ namespace BildfplBL.Serializers
 			BottomMargin = XUnit.FromMillimeter(20);
 			RightMargin = XUnit.FromMillimeter(20);
 			LegendWidth = XUnit.FromMillimeter(50);
-			LegendNameFont = new XFont("Arial", 11, XFontStyle.Bold, new XPdfFontOptions(PdfSharp.Pdf.PdfFontEmbedding.Default));
-			LegendNameColor = XColor.FromKnownColor(System.Drawing.KnownColor.Black);
-			LegendAdditionalFont = new XFont("Arial", 9, XFontStyle.Regular, new XPdfFontOptions(PdfSharp.Pdf.PdfFontEmbedding.Default));
-			LegendAdditionalColor = XColor.FromKnownColor(System.Drawing.KnownColor.Black);
-			AxisLabelFont = new XFont("Arial", 11, XFontStyle.Regular, new XPdfFontOptions(PdfSharp.Pdf.PdfFontEmbedding.Default));
-			AxisLabelColor = XColor.FromKnownColor(System.Drawing.KnownColor.Black);
-			AxisColor = XColor.FromKnownColor(System.Drawing.KnownColor.DarkGray);
-			TitleFont = new XFont("Arial", 13, XFontStyle.Bold, new XPdfFontOptions(PdfSharp.Pdf.PdfFontEmbedding.Default));
-			TitleColor = XColor.FromKnownColor(System.Drawing.KnownColor.Black);
+			LegendNameFont = new XFont("Arial", 11, XFontStyleEx.Bold, new XPdfFontOptions(PdfSharp.Pdf.PdfFontEmbedding.Default));
+			LegendNameColor = XColor.FromKnownColor(XKnownColor.Black);
+			LegendAdditionalFont = new XFont("Arial", 9, XFontStyleEx.Regular, new XPdfFontOptions(PdfSharp.Pdf.PdfFontEmbedding.Default));
+			LegendAdditionalColor = XColor.FromKnownColor(XKnownColor.Black);
+			AxisLabelFont = new XFont("Arial", 11, XFontStyleEx.Regular, new XPdfFontOptions(PdfSharp.Pdf.PdfFontEmbedding.Default));
+			AxisLabelColor = XColor.FromKnownColor(XKnownColor.Black);
+			AxisColor = XColor.FromKnownColor(XKnownColor.DarkGray);
+			TitleFont = new XFont("Arial", 13, XFontStyleEx.Bold, new XPdfFontOptions(PdfSharp.Pdf.PdfFontEmbedding.Default));
+			TitleColor = XColor.FromKnownColor(XKnownColor.Black);
 		}
 
 		/// <summary>
@@ -52,15 +61,20 @@ namespace BildfplBL.Serializers
 
 			// Stored System.Drawing fonts and colours are turned into PdfSharp types, and fonts
 			// get the same embedding option as the defaults.
-			LegendNameFont = new XFont(settings.GetValueOrDefault<System.Drawing.Font>(nameof(LegendNameFont)), new XPdfFontOptions(PdfSharp.Pdf.PdfFontEmbedding.Default));
-			LegendNameColor = XColor.FromArgb(settings.GetValueOrDefault<System.Drawing.Color>(nameof(LegendNameColor)));
-			LegendAdditionalFont = new XFont(settings.GetValueOrDefault<System.Drawing.Font>(nameof(LegendAdditionalFont)), new XPdfFontOptions(PdfSharp.Pdf.PdfFontEmbedding.Default));
-			LegendAdditionalColor = XColor.FromArgb(settings.GetValueOrDefault<System.Drawing.Color>(nameof(LegendAdditionalColor)));
-			AxisLabelFont = new XFont(settings.GetValueOrDefault<System.Drawing.Font>(nameof(AxisLabelFont)), new XPdfFontOptions(PdfSharp.Pdf.PdfFontEmbedding.Default));
-			AxisLabelColor = XColor.FromArgb(settings.GetValueOrDefault<System.Drawing.Color>(nameof(AxisLabelColor)));
-			AxisColor = XColor.FromArgb(settings.GetValueOrDefault<System.Drawing.Color>(nameof(AxisColor)));
-			TitleFont = new XFont(settings.GetValueOrDefault<System.Drawing.Font>(nameof(TitleFont)), new XPdfFontOptions(PdfSharp.Pdf.PdfFontEmbedding.Default));
-			TitleColor = XColor.FromArgb(settings.GetValueOrDefault<System.Drawing.Color>(nameof(TitleColor)));
+			LegendNameFont = ToXFont(settings.GetValueOrDefault<System.Drawing.Font>(nameof(LegendNameFont)));
+			LegendNameColor = XColor.FromArgb(settings.GetValueOrDefault<System.Drawing.Color>(nameof(LegendNameColor)).ToArgb());
+			LegendAdditionalFont = ToXFont(settings.GetValueOrDefault<System.Drawing.Font>(nameof(LegendAdditionalFont)));
+			LegendAdditionalColor = XColor.FromArgb(settings.GetValueOrDefault<System.Drawing.Color>(nameof(LegendAdditionalColor)).ToArgb());
+			AxisLabelFont = ToXFont(settings.GetValueOrDefault<System.Drawing.Font>(nameof(AxisLabelFont)));
+			AxisLabelColor = XColor.FromArgb(settings.GetValueOrDefault<System.Drawing.Color>(nameof(AxisLabelColor)).ToArgb());
+			AxisColor = XColor.FromArgb(settings.GetValueOrDefault<System.Drawing.Color>(nameof(AxisColor)).ToArgb());
+			TitleFont = ToXFont(settings.GetValueOrDefault<System.Drawing.Font>(nameof(TitleFont)));
+			TitleColor = XColor.FromArgb(settings.GetValueOrDefault<System.Drawing.Color>(nameof(TitleColor)).ToArgb());
+		}
+
+		private static XFont ToXFont(System.Drawing.Font font)
+		{
+			return new XFont(font.Name, font.SizeInPoints, (XFontStyleEx)font.Style, new XPdfFontOptions(PdfSharp.Pdf.PdfFontEmbedding.Default));
 		}
 
 		public PageOrientation PageOrientation { get; set; }

@@ -1,0 +1,8 @@
+namespace BildfplBL.Entities
+{
+	public enum TrainDirection
+	{
+		Forward,
+		Backward
+	}
+}
