@@ -12,7 +12,7 @@ using System.Resources;
 using alleNor.Common.Forms;
 using alleNor.CommonBL;
 using alleNor.CommonBL.Constants;
-using alleNor.CommonBL.Utils;
+using alleNor.CommonBL.Utilities;
 using Bildfpl.Properties;
 using Bildfpl.UserControls;
 using BildfplBL.Serializers;

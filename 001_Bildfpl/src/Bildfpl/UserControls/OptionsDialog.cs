@@ -396,7 +396,7 @@ namespace Bildfpl.UserControls
       resources.ApplyResources(this.udLegendWidth, "udLegendWidth");
       this.udLegendWidth.Maximum = new decimal(new int[] { -1, -1, -1, 0 });
       this.udLegendWidth.Name = "udLegendWidth";
-      this.udLegendWidth.SelectedUnit = ((PdfSharp.Drawing.XUnit)(resources.GetObject("udLegendWidth.SelectedUnit")));
+      this.udLegendWidth.SelectedUnit = ((PdfSharp.Drawing.XUnit)(resources.GetString("udLegendWidth.SelectedUnit")));
       // 
       // gbPage
       // 
@@ -474,7 +474,7 @@ namespace Bildfpl.UserControls
       resources.ApplyResources(this.udRightMargin, "udRightMargin");
       this.udRightMargin.Maximum = new decimal(new int[] { -1, -1, -1, 0 });
       this.udRightMargin.Name = "udRightMargin";
-      this.udRightMargin.SelectedUnit = ((PdfSharp.Drawing.XUnit)(resources.GetObject("udRightMargin.SelectedUnit")));
+      this.udRightMargin.SelectedUnit = ((PdfSharp.Drawing.XUnit)(resources.GetString("udRightMargin.SelectedUnit")));
       // 
       // lblRightMargin
       // 
@@ -487,7 +487,7 @@ namespace Bildfpl.UserControls
       resources.ApplyResources(this.udLeftMargin, "udLeftMargin");
       this.udLeftMargin.Maximum = new decimal(new int[] { -1, -1, -1, 0 });
       this.udLeftMargin.Name = "udLeftMargin";
-      this.udLeftMargin.SelectedUnit = ((PdfSharp.Drawing.XUnit)(resources.GetObject("udLeftMargin.SelectedUnit")));
+      this.udLeftMargin.SelectedUnit = ((PdfSharp.Drawing.XUnit)(resources.GetString("udLeftMargin.SelectedUnit")));
       // 
       // lblLeftMargin
       // 
@@ -500,7 +500,7 @@ namespace Bildfpl.UserControls
       resources.ApplyResources(this.udBottomMargin, "udBottomMargin");
       this.udBottomMargin.Maximum = new decimal(new int[] { -1, -1, -1, 0 });
       this.udBottomMargin.Name = "udBottomMargin";
-      this.udBottomMargin.SelectedUnit = ((PdfSharp.Drawing.XUnit)(resources.GetObject("udBottomMargin.SelectedUnit")));
+      this.udBottomMargin.SelectedUnit = ((PdfSharp.Drawing.XUnit)(resources.GetString("udBottomMargin.SelectedUnit")));
       // 
       // lblBottomMargin
       // 
@@ -513,7 +513,7 @@ namespace Bildfpl.UserControls
       resources.ApplyResources(this.udTopMargin, "udTopMargin");
       this.udTopMargin.Maximum = new decimal(new int[] { -1, -1, -1, 0 });
       this.udTopMargin.Name = "udTopMargin";
-      this.udTopMargin.SelectedUnit = ((PdfSharp.Drawing.XUnit)(resources.GetObject("udTopMargin.SelectedUnit")));
+      this.udTopMargin.SelectedUnit = ((PdfSharp.Drawing.XUnit)(resources.GetString("udTopMargin.SelectedUnit")));
       // 
       // lblTopMargin
       // 

@@ -69,7 +69,7 @@ namespace Bildfpl.UserControls
 
         protected override void OnValueChanged(EventArgs e)
         {
-            _selectedUnit.Value = (double) Value;
+            _selectedUnit = new XUnit((double) Value, _selectedUnit.Type);
             base.OnValueChanged(e);
         }
 
