@@ -442,7 +442,7 @@ namespace Bildfpl
 							}
 							catch (SystemException ex)
 							{
-								MessageBox.Show(Resources.CouldNotReadFile + ex.Message, BLResources.Error,
+								MessageBox.Show(string.Format(Resources.CouldNotReadFile, ex.Message), BLResources.Error,
 									MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 							}
 						}
@@ -488,7 +488,7 @@ namespace Bildfpl
 							}
 							catch (SystemException ex)
 							{
-								MessageBox.Show(Resources.CouldNotSaveFile + ex.Message, BLResources.Error,
+								MessageBox.Show(string.Format(Resources.CouldNotSaveFile, ex.Message), BLResources.Error,
 									MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 								// After a failed write the user is asked for another target. This
 								// repeats until a write succeeds or the dialog is cancelled.
@@ -781,7 +781,7 @@ namespace Bildfpl
 					{
 						if (!File.Exists(_helpFile))
 						{
-							MessageBox.Show(Resources.CouldNotReadFile + _helpFile, BLResources.Error,
+							MessageBox.Show(string.Format(Resources.CouldNotReadFile, _helpFile), BLResources.Error,
 								MessageBoxButtons.OK, MessageBoxIcon.Hand);
 							return;
 						}

@@ -1,5 +1,7 @@
 using System;
+using System.ComponentModel;
 using System.Drawing;
+using System.Reflection;
 using System.Windows.Forms;
 
 namespace Bildfpl.UserControls
@@ -14,7 +16,8 @@ namespace Bildfpl.UserControls
 
 		public DataGridViewTrainStopColumn()
 		{
-			ValueType = typeof(DateTime?);
+			CellTemplate = new TrainStopCell();
+			CellTemplate.ValueType = ValueType = typeof(DateTime?);
 			DefaultCellStyle.Format = "HH:mm";
 			SortMode = DataGridViewColumnSortMode.NotSortable;
 		}
@@ -47,6 +50,20 @@ namespace Bildfpl.UserControls
 				e.Graphics.FillRectangle(brush, e.CellBounds);
 			e.Paint(e.ClipBounds, DataGridViewPaintParts.All & ~DataGridViewPaintParts.Background);
 			e.Handled = true;
+		}
+	
+		/// <summary>
+		/// Mono's grid parses an edited value without raising CellParsing first, so the cell
+		/// raises it: the grid's handlers (Main reads "0730" as 07:30) parse before the default.
+		/// </summary>
+		private class TrainStopCell : DataGridViewTextBoxCell
+		{
+			public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle, TypeConverter formattedValueTypeConverter, TypeConverter valueTypeConverter)
+			{
+				var e = new DataGridViewCellParsingEventArgs(RowIndex, ColumnIndex, formattedValue, ValueType, cellStyle);
+				typeof(DataGridView).GetMethod("OnCellParsing", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(DataGridView, new object[] { e });
+				return e.ParsingApplied ? e.Value : base.ParseFormattedValue(formattedValue, cellStyle, formattedValueTypeConverter, valueTypeConverter);
+			}
 		}
 	}
 }
