@@ -507,6 +507,7 @@ namespace Bildfpl
 						private void mnuGraphCreate_Click(object sender, EventArgs e)
 						{
 							Cursor = Cursors.WaitCursor;
+							string tempFileName = null;
 
 							try
 							{
@@ -516,7 +517,7 @@ namespace Bildfpl
 
 								// The timestamp down to milliseconds gives each run its own temp
 								// file name, so earlier files need not be overwritten.
-								string tempFileName = string.Format("{0}{1}_{2:yyyyMMddHHmmssfff}.pdf", Path.GetTempPath(), Path.GetFileNameWithoutExtension(dlgOpenFile.FileName), DateTime.Now);
+								tempFileName = string.Format("{0}{1}_{2:yyyyMMddHHmmssfff}.pdf", Path.GetTempPath(), Path.GetFileNameWithoutExtension(dlgOpenFile.FileName), DateTime.Now);
 								new FplPdfCreator(DataSource, new FplPdfCreatorSettings(Settings)).CreatePDF(tempFileName);
 								CREATED_PDF_FILES.Add(tempFileName);
 
@@ -524,7 +525,7 @@ namespace Bildfpl
 							}
 							finally
 							{
-								SetStatus(Resources.PDFCreated);
+								SetStatus(string.Format(Resources.PDFCreated, tempFileName));
 								Cursor = Cursors.Default;
 							}
 						}

@@ -44,8 +44,8 @@ namespace Bildfpl.UserControls
 		/// </summary>
 		public void InvalidateHeaders()
 		{
-			ArrivalColumn.HeaderText = TrainName + "\n" + Resources.ArrivalHeaderText_0;
-			DepartureColumn.HeaderText = TrainName + "\n" + Resources.DepartureHeaderText_0;
+			ArrivalColumn.HeaderText = TrainName + " " + Resources.ArrivalHeaderText_0.Trim();
+			DepartureColumn.HeaderText = TrainName + " " + Resources.DepartureHeaderText_0.Trim();
 			if (ArrivalColumn.DataGridView != null)
 			{
 				ArrivalColumn.DataGridView.InvalidateColumn(ArrivalColumn.Index);
