@@ -72,6 +72,22 @@ namespace Bildfpl.Tests
 		}
 
 		[Fact]
+		public void ClosingWithChangesAsksAndCancelKeepsTheWindow()
+		{
+			StartMain();
+			Grid.CurrentCell = Grid[0, 0];
+			Menu("mnuGraphInsertStation").PerformClick();
+			AnswerDialogs(x => DialogResult.Cancel);
+			Main.Close();
+			Assert.Single(Dialogs);
+			Assert.True(Main.Visible);
+
+			AnswerDialogs(x => DialogResult.No);
+			Main.Close();
+			Assert.False(Main.Visible);
+		}
+
+		[Fact]
 		public void TimesAreParsedAndWrongEntriesShownOnTheirRow()
 		{
 			StartMain();
