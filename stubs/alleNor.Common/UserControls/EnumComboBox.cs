@@ -21,10 +21,6 @@ namespace alleNor.Common.UserControls
 			EnumType = enumType;
 			ResourceManager = resourceManager;
 			ResourceKeyPrefix = resourceKeyPrefix;
-			// The combo gets a binding context of its own, so SelectedValue works before the
-			// form is shown.
-			if (BindingContext == null)
-				BindingContext = new BindingContext();
 			DataSource = (from object value in Enum.GetValues(enumType)
 						  where !excludedValues.Contains(value)
 						  select new Item { Value = value, DisplayValue = ResourceManager.GetString(ResourceKeyPrefix + value) ?? value.ToString() }).ToList();
