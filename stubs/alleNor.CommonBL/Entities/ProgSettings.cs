@@ -17,7 +17,7 @@ namespace alleNor.CommonBL.Entities
 	{
 		private readonly Dictionary<string, object> _values = new Dictionary<string, object>();
 
-		public static string FilePath
+		private static string FilePath
 		{
 			get
 			{
