@@ -154,6 +154,20 @@ namespace Bildfpl.Tests
 		}
 
 		[Fact]
+		public void TrainIsAddedWhileTheCurrentCellIsOnTheNewRow()
+		{
+			StartMain();
+			Type(0, 0, "Nordhafen");
+			Type(1, 0, "0");
+			Grid.CurrentCell = Grid[1, Grid.NewRowIndex];
+			AnswerDialogs(x => DialogResult.OK);
+			Menu("mnuGraphAddTrain").PerformClick();
+			Grid.Refresh();
+			Application.DoEvents();
+			Assert.Equal(5, Grid.Rows[Grid.NewRowIndex].Cells.Count);
+		}
+
+		[Fact]
 		public void EditedTitleIsSaved()
 		{
 			string path = WriteFile(FplSerializerTests.CreateFpl());

@@ -21,6 +21,9 @@ namespace Bildfpl.UserControls
 			var pair = new DataGridViewTrainStopColumnPair(name, additionalText, color);
 			pair.ArrivalColumn.Name = "colTrain" + trainNr + "Arrival";
 			pair.DepartureColumn.Name = "colTrain" + trainNr + "Departure";
+			// Mono's grid gives the new row no cells of columns inserted while the current cell
+			// is on it (painting then throws), so the current cell is let go first.
+			grid.CurrentCell = null;
 			grid.Columns.Insert(columnIndex, pair.ArrivalColumn);
 			grid.Columns.Insert(columnIndex + 1, pair.DepartureColumn);
 			return pair;
