@@ -88,6 +88,19 @@ namespace Bildfpl.Tests
 		}
 
 		[Fact]
+		public void NewAfterScrollingRightShowsTheStationColumnsAgain()
+		{
+			StartMain();
+			Main.OpenFile(WriteFile(FplSerializerTests.CreateFpl()));
+			Grid.CurrentCell = Grid[Grid.ColumnCount - 1, 0];
+			Assert.Equal(0, Grid.GetColumnDisplayRectangle(0, false).Width);
+
+			Menu("mnuFileNew").PerformClick();
+			Grid.Refresh();
+			Assert.NotEqual(0, Grid.GetColumnDisplayRectangle(0, false).Width);
+		}
+
+		[Fact]
 		public void TimesAreParsedAndWrongEntriesShownOnTheirRow()
 		{
 			StartMain();

@@ -269,6 +269,9 @@ namespace Bildfpl
 
 			private void DataToUi(Fpl value)
 			{
+				// Mono's grid keeps its first displayed column when the train columns go (Bahnhof and
+				// km then stay out of view, or painting fails), so it scrolls back to the first cell first.
+				gridView.CurrentCell = gridView[0, 0];
 				gridView.Rows.Clear();
 				var cols = gridView.Columns;
 				// Removes the train columns from the end, so the indexes still to be removed stay
