@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using BildfplBL.Entities;
 using BildfplBL.Serializers;
@@ -181,6 +182,41 @@ namespace Bildfpl.Tests
 		}
 
 		[Fact]
+		public void RightClickOnATrainCellOrHeaderReachesTheTrainCommands()
+		{
+			StartMain();
+			Main.OpenFile(WriteFile(FplSerializerTests.CreateFpl()));
+			ToolStripItem remove = Grid.ContextMenuStrip.Items["mnuContextRemoveTrain"];
+			Assert.False(remove.Enabled);
+
+			Mouse("OnMouseDown", 5, 1, MouseButtons.Right, 1);
+			Assert.True(remove.Enabled);
+			AnswerDialogs(x => DialogResult.Yes);
+			remove.PerformClick();
+			Assert.Equal("RB 1", ((DataGridViewTrainStopColumn)Grid.Columns[Grid.ColumnCount - 1]).TrainName);
+
+			Grid.CurrentCell = Grid[0, 0];
+			Assert.False(remove.Enabled);
+			Mouse("OnMouseDown", 3, -1, MouseButtons.Right, 1);
+			Mouse("OnMouseClick", 3, -1, MouseButtons.Right, 1);
+			Assert.True(remove.Enabled);
+		}
+
+		[Fact]
+		public void DoubleClickOnATrainHeaderEditsThatTrain()
+		{
+			StartMain();
+			Main.OpenFile(WriteFile(FplSerializerTests.CreateFpl()));
+			AnswerDialogs(x => { ((TrainDataForm)x).TrainName = "RB 9"; return DialogResult.OK; });
+			Mouse("OnMouseDoubleClick", 1, -1, MouseButtons.Left, 2);
+			Assert.Empty(Dialogs);
+
+			Mouse("OnMouseDoubleClick", 6, -1, MouseButtons.Left, 2);
+			Assert.Single(Dialogs);
+			Assert.Equal("RB 9", ((DataGridViewTrainStopColumn)Grid.Columns[5]).TrainName);
+		}
+
+		[Fact]
 		public void EditedTitleIsSaved()
 		{
 			string path = WriteFile(FplSerializerTests.CreateFpl());
@@ -202,6 +238,13 @@ namespace Bildfpl.Tests
 			Assert.StartsWith("%PDF", File.ReadAllText(pdf));
 			Main.Close();
 			Assert.False(File.Exists(pdf));
+		}
+
+		private void Mouse(string method, int column, int row, MouseButtons button, int clicks)
+		{
+			var bounds = Grid.GetCellDisplayRectangle(column, row, false);
+			typeof(DataGridView).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic)
+				.Invoke(Grid, new object[] { new MouseEventArgs(button, clicks, bounds.X + 5, bounds.Y + 5, 0) });
 		}
 
 		private void Type(int column, int row, string text)

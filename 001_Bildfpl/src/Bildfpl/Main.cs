@@ -146,6 +146,15 @@ namespace Bildfpl
 				colDistance.CellTemplate.ValueType = typeof(Decimal);
 				colDistanceRelative.CellTemplate.ValueType = typeof(Decimal);
 				gridView.CellPainting += DataGridViewTrainStopColumn.DataGridView_CellPainting;
+				// Mono's grid raises CellMouseDown for no header and no ColumnHeaderMouseDoubleClick: a right
+				// click on a header comes as ColumnHeaderMouseClick, a double click only as MouseDoubleClick.
+				gridView.ColumnHeaderMouseClick += gridView_CellMouseDown;
+				gridView.MouseDoubleClick += (sender, e) =>
+				{
+					var hit = gridView.HitTest(e.X, e.Y);
+					if (hit.Type == DataGridViewHitTestType.ColumnHeader)
+						gridView_ColumnHeaderMouseDoubleClick(sender, new DataGridViewCellMouseEventArgs(hit.ColumnIndex, -1, e.X, e.Y, e));
+				};
 
 				this.WindowState = Settings.GetValueOrDefault<FormWindowState>("WindowState");
 			}
@@ -737,6 +746,8 @@ namespace Bildfpl
 							{
 								gridView.ClearSelection();
 								gridView.Rows[rowIdx].Cells[e.ColumnIndex].Selected = true;
+								// Mono raises no SelectionChanged for these two calls.
+								gridView_SelectionChanged(sender, e);
 							}
 						}
 					}
