@@ -179,6 +179,13 @@ namespace Bildfpl.Tests
 			Grid.Refresh();
 			Application.DoEvents();
 			Assert.Equal(5, Grid.Rows[Grid.NewRowIndex].Cells.Count);
+
+			// A wrong entry still in edit on the new row is dropped.
+			Type(1, Grid.NewRowIndex, "x");
+			Menu("mnuGraphAddTrain").PerformClick();
+			Grid.Refresh();
+			Application.DoEvents();
+			Assert.Equal(7, Grid.Rows[Grid.NewRowIndex].Cells.Count);
 		}
 
 		[Fact]

@@ -22,7 +22,9 @@ namespace Bildfpl.UserControls
 			pair.ArrivalColumn.Name = "colTrain" + trainNr + "Arrival";
 			pair.DepartureColumn.Name = "colTrain" + trainNr + "Departure";
 			// Mono's grid gives the new row no cells of columns inserted while the current cell
-			// is on it (painting then throws), so the current cell is let go first.
+			// is on it (painting then throws), so the current cell is let go first. An entry that
+			// cannot be committed is dropped, as Mono keeps such a cell current.
+			if (!grid.EndEdit()) grid.CancelEdit();
 			grid.CurrentCell = null;
 			grid.Columns.Insert(columnIndex, pair.ArrivalColumn);
 			grid.Columns.Insert(columnIndex + 1, pair.DepartureColumn);
