@@ -147,12 +147,13 @@ namespace Bildfpl
 				colDistanceRelative.CellTemplate.ValueType = typeof(Decimal);
 				gridView.CellPainting += DataGridViewTrainStopColumn.DataGridView_CellPainting;
 				// Mono's grid raises CellMouseDown for no header and no ColumnHeaderMouseDoubleClick: a right
-				// click on a header comes as ColumnHeaderMouseClick, a double click only as MouseDoubleClick.
+				// click on a header comes as ColumnHeaderMouseClick, a double click only as MouseDoubleClick,
+				// which is passed on under Mono alone (.NET raises ColumnHeaderMouseDoubleClick itself).
 				gridView.ColumnHeaderMouseClick += gridView_CellMouseDown;
 				gridView.MouseDoubleClick += (sender, e) =>
 				{
 					var hit = gridView.HitTest(e.X, e.Y);
-					if (hit.Type == DataGridViewHitTestType.ColumnHeader)
+					if (hit.Type == DataGridViewHitTestType.ColumnHeader && Type.GetType("Mono.Runtime") != null)
 						gridView_ColumnHeaderMouseDoubleClick(sender, new DataGridViewCellMouseEventArgs(hit.ColumnIndex, -1, e.X, e.Y, e));
 				};
 
