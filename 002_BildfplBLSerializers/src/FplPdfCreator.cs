@@ -67,7 +67,7 @@ namespace BildfplBL.Serializers
       // The legend sits in the right column of the text box. The graph width already excludes
       // LegendWidth, so they do not overlap.
       XRect bb = new XRect(_textBB.X + _textBB.Width - this.Settings.LegendWidth.Point, _textBB.Y + 2.0 * _titleHeight, this.Settings.LegendWidth.Point, _textBB.Height - 2.0 * _titleHeight);
-      XBrush brush = new XSolidBrush(this.Settings.AxisLabelColor);
+      XBrush brush = new XSolidBrush(this.Settings.LegendNameColor);
 
       // Names are indented by 1.5 digit heights: one for the colour square and half as a gap.
       double height = 0.0, offset = _numberHeight + _numberHeight / 2.0;
@@ -81,7 +81,7 @@ namespace BildfplBL.Serializers
         height += size.Height;
         // Zusatztext
         XSize size2 = _gfx.MeasureString(t.AdditionalText, this.Settings.LegendAdditionalFont, XStringFormats.TopLeft, this.Settings.LegendWidth.Point - offset);
-        _tf.DrawString(t.AdditionalText, this.Settings.LegendAdditionalFont, brush, new XRect(bb.X + offset, bb.Y + height, size2.Width, size2.Height), XStringFormats.TopLeft);
+        _tf.DrawString(t.AdditionalText, this.Settings.LegendAdditionalFont, new XSolidBrush(this.Settings.LegendAdditionalColor), new XRect(bb.X + offset, bb.Y + height, size2.Width, size2.Height), XStringFormats.TopLeft);
         height += size2.Height + _numberHeight;
       }
 
@@ -202,7 +202,7 @@ namespace BildfplBL.Serializers
       {
         double y = _graphBB.Y + _factorY * (double)(ss.Distance - _minDistance);
         _gfx.DrawLine(penAxis, _graphBB.X - offset1, y, _graphBB.X + _graphBB.Width + offset1, y);
-        _gfx.DrawString(ss.Name, this.Settings.AxisLabelFont, brushAxisLabel, _textBB.X, y + offset2);
+        _gfx.DrawString(ss.Name ?? "", this.Settings.AxisLabelFont, brushAxisLabel, _textBB.X, y + offset2);
         _gfx.DrawString(string.Format("{0} ({1})", ss.Distance, ss.DistanceRelative), this.Settings.AxisLabelFont, brushAxisLabel, _graphBB.X + _graphBB.Width + _numberHeight, y + offset2);
       }
 
@@ -249,7 +249,7 @@ namespace BildfplBL.Serializers
       // Titel
       _titleHeight = _gfx.MeasureString(this.Fpl.Title ?? "", this.Settings.TitleFont).Height;
       // The y coordinate is the text baseline, so it sits one title height below the top margin.
-      _gfx.DrawString(this.Fpl.Title ?? "", this.Settings.TitleFont, new XSolidBrush(), _textBB.X, _textBB.Y + _titleHeight);
+      _gfx.DrawString(this.Fpl.Title ?? "", this.Settings.TitleFont, new XSolidBrush(this.Settings.TitleColor), _textBB.X, _textBB.Y + _titleHeight);
     }
   }
 }

@@ -26,8 +26,11 @@ namespace BildfplBL.Serializers
 		public override Decimal ReadDecimal()
 		{
 			// Reads the integer part as Int32 and the fraction digits as UInt16, then parses them
-			// joined by '.'.
-			decimal result = decimal.Parse(ReadInt32() + "." + (UInt16)ReadInt16(), CultureInfo.InvariantCulture);
+			// joined by '.'. From 10000 on, the last four digits are the fraction with its leading
+			// zeros (trailing ones dropped), and from 20000 on the value lies between -1 and 0.
+			int integer = ReadInt32();
+			UInt16 fraction = (UInt16)ReadInt16();
+			decimal result = decimal.Parse((fraction >= 20000 ? "-" : "") + integer + "." + (fraction >= 10000 ? (fraction % 10000).ToString("0000").TrimEnd('0') : fraction.ToString()), CultureInfo.InvariantCulture);
 			return result;
 		}
 
@@ -61,8 +64,8 @@ namespace BildfplBL.Serializers
 			}
 			byte[] data = Encoding.UTF8.GetBytes(value);
 			// UTF-8 data longer than 65535 bytes is cut to that length.
-			short length = (short)Math.Min(data.Length, ushort.MaxValue);
-			WriteInt16(length);
+			int length = Math.Min(data.Length, ushort.MaxValue);
+			WriteInt16((short)length);
 			_stream.Write(data, 0, length);
 		}
 
@@ -70,8 +73,13 @@ namespace BildfplBL.Serializers
 		{
 			string[] splitted = value.ToString(CultureInfo.InvariantCulture).Split('.');
 			WriteInt32(int.Parse(splitted[0]));
-			// Only the first four fraction digits are kept, so 1.23456 is written as 1 and 2345.
-			uint number = splitted.Length == 1 ? 0 : uint.Parse(splitted[1].Length > 4 ? splitted[1].Substring(0, 4) : splitted[1]);
+			// Only the first four fraction digits are kept, so 1.23456 is written as 1 and 2345. A fraction
+			// with leading zeros is written as 10000 plus its four digits (1.05 as 1 and 10500), and
+			// one of a value between -1 and 0, whose integer part keeps no sign, as 20000 plus them.
+			string digits = splitted.Length == 1 ? "0" : splitted[1].Length > 4 ? splitted[1].Substring(0, 4) : splitted[1];
+			uint number = uint.Parse(digits);
+			if ((splitted[0] == "-0" || digits[0] == '0') && number > 0)
+				number = (splitted[0] == "-0" ? 20000u : 10000u) + uint.Parse(digits.PadRight(4, '0'));
 			WriteInt16((Int16)number);
 		}
 

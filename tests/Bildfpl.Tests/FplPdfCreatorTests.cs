@@ -1,4 +1,5 @@
 using System.IO;
+using System.Text;
 using BildfplBL.Entities;
 using BildfplBL.Serializers;
 using PdfSharp.Drawing;
@@ -10,12 +11,12 @@ namespace Bildfpl.Tests
 {
 	public class FplPdfCreatorTests
 	{
-		private static PdfDocument CreateAndRead(Fpl fpl)
+		private static PdfDocument CreateAndRead(Fpl fpl, FplPdfCreatorSettings settings = null)
 		{
 			string path = Path.GetTempFileName();
 			try
 			{
-				new FplPdfCreator(fpl, new FplPdfCreatorSettings(FplSettings.DefaultSettings)).CreatePDF(path);
+				new FplPdfCreator(fpl, settings ?? new FplPdfCreatorSettings(FplSettings.DefaultSettings)).CreatePDF(path);
 				return PdfReader.Open(path, PdfDocumentOpenMode.Import);
 			}
 			finally
@@ -31,6 +32,15 @@ namespace Bildfpl.Tests
 			Assert.Equal(1, doc.PageCount);
 			Assert.Equal(842, doc.Pages[0].MediaBox.Width, 0);
 			Assert.Equal(595, doc.Pages[0].MediaBox.Height, 0);
+		}
+
+		[Fact]
+		public void TitleIsDrawnInTheTitleColour()
+		{
+			var settings = new FplPdfCreatorSettings(FplSettings.DefaultSettings) { TitleColor = XColor.FromArgb(0, 128, 0) };
+			PdfDocument doc = CreateAndRead(FplSerializerTests.CreateFpl(), settings);
+			string content = Encoding.ASCII.GetString(doc.Pages[0].Contents.Elements.GetDictionary(0).Stream.UnfilteredValue);
+			Assert.Matches(@"0 0\.502 0 rg\s[^()]*\(Strecke 1\) Tj", content);
 		}
 
 		[Fact]

@@ -63,6 +63,9 @@ namespace Bildfpl.Tests
 		{
 			Fpl fpl = CreateFpl();
 			AssertEqual(fpl, Deserialize(Serialize(fpl)));
+
+			fpl.StopStations[1] = new StopStation(1, "Bergheim", 1.05m);
+			AssertEqual(fpl, Deserialize(Serialize(fpl)));
 		}
 
 		[Fact]
