@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using BildfplBL.Entities;
 using BildfplBL.Serializers;
 using Bildfpl.UserControls;
+using PdfSharp.Drawing;
 using Xunit;
 
 namespace Bildfpl.Tests
@@ -43,6 +44,12 @@ namespace Bildfpl.Tests
 			File.Delete(path);
 			Menu("mnuFileSave").PerformClick();
 			FplSerializerTests.AssertEqual(fpl, FplSerializerTests.Deserialize(File.ReadAllBytes(path)));
+
+			// A station inserted and left empty is saved with distance 0 over the file written before.
+			Grid.CurrentCell = Grid[0, 1];
+			Menu("mnuGraphInsertStation").PerformClick();
+			Menu("mnuFileSave").PerformClick();
+			Assert.Equal(new[] { 0m, 0m, 7.25m, 15.5m }, FplSerializerTests.Deserialize(File.ReadAllBytes(path)).StopStations.Values.Select(x => x.Distance));
 		}
 
 		[Fact]
@@ -231,6 +238,7 @@ namespace Bildfpl.Tests
 			Main.OpenFile(path);
 			AnswerDialogs(x => { x.Controls.OfType<TextBox>().Single().Text = "Neuer Titel"; return DialogResult.OK; });
 			Menu("mnuGraphEditTitle").PerformClick();
+			Assert.EndsWith("*", Main.Text);
 			Menu("mnuFileSave").PerformClick();
 			Assert.Equal("Neuer Titel", FplSerializerTests.Deserialize(File.ReadAllBytes(path)).Title);
 		}
@@ -240,9 +248,18 @@ namespace Bildfpl.Tests
 		{
 			StartMain();
 			Main.OpenFile(WriteFile(FplSerializerTests.CreateFpl()));
+			Grid.CurrentCell = Grid[0, 1];
+			Menu("mnuGraphInsertStation").PerformClick();
 			Menu("mnuGraphCreate").PerformClick();
 			string pdf = Directory.GetFiles(Path.GetTempPath(), "test_*.pdf").Single();
 			Assert.StartsWith("%PDF", File.ReadAllText(pdf));
+
+			// Margins wider than the page: the graph cannot be drawn and is not reported as created.
+			AnswerDialogs(x => { Find<XUnitNumericUpDown>(x, "udLeftMargin").SelectedUnit = XUnit.FromMillimeter(500); Find<Button>(x, "cmdOK").PerformClick(); return DialogResult.OK; });
+			Menu("mnuExtrasPreferences").PerformClick();
+			Assert.ThrowsAny<Exception>(() => Menu("mnuGraphCreate").PerformClick());
+			Assert.DoesNotContain(".pdf", Main.Controls.OfType<StatusStrip>().Single().Items[0].Text);
+			AnswerDialogs(x => DialogResult.No);
 			Main.Close();
 			Assert.False(File.Exists(pdf));
 		}

@@ -44,6 +44,28 @@ namespace Bildfpl.Tests
 		}
 
 		[Fact]
+		public void MarginTypedKeyByKeyKeepsItsTextAndIsValidated()
+		{
+			string typed = null;
+			bool validated = false;
+			StartMain();
+			OpenPreferences(x =>
+			{
+				TopMargin(x).Validating += (sender, e) => validated = true;
+				x.ValidateChildren();
+				TextBox text = TopMargin(x).Controls.OfType<TextBox>().Single();
+				text.SelectAll();
+				foreach (char key in "25mm")
+					text.SelectedText = key.ToString();
+				typed = text.Text;
+				_shown = TopMargin(x).SelectedUnit;
+			}, DialogResult.Cancel);
+			Assert.True(validated);
+			Assert.Equal("25mm", typed);
+			Assert.Equal("25mm", _shown.ToString());
+		}
+
+		[Fact]
 		public void AutoSaveStoresThePreferencesOnClose()
 		{
 			StartMain();

@@ -251,10 +251,11 @@ namespace Bildfpl
 					int trainIdx = 0;
 
 					// C# evaluates arguments left to right, so colIdx++ reads the name, distance
-					// and relative distance cells in that order.
+					// and relative distance cells in that order. Empty distances count as 0, as in
+					// CalcRelativeDistance.
 					stops.Add(stationIdx,
 						new StopStation(stationIdx, row.Cells[colIdx++].Value as string,
-									   (decimal)row.Cells[colIdx++].Value, (decimal)row.Cells[colIdx++].Value));
+									   (decimal)(row.Cells[colIdx++].Value ?? new decimal(0)), (decimal)(row.Cells[colIdx++].Value ?? new decimal(0))));
 
 					while (colIdx < gridView.Columns.Count)
 					{
@@ -491,8 +492,10 @@ namespace Bildfpl
 
 							try
 							{
+								// The data is collected before the file is opened, which empties it.
+								Fpl data = DataSource;
 								using (Stream fs = dlgSaveFile.OpenFile())
-									new FplSerializer().Serialize(fs, DataSource);
+									new FplSerializer().Serialize(fs, data);
 
 								dlgOpenFile.FileName = dlgSaveFile.FileName;
 								IsDataChanged = false;
@@ -535,18 +538,19 @@ namespace Bildfpl
 								CREATED_PDF_FILES.Add(tempFileName);
 
 								webBrowser.loadPdf(tempFileName);
+								SetStatus(string.Format(Resources.PDFCreated, tempFileName));
 							}
 							finally
 							{
-								SetStatus(string.Format(Resources.PDFCreated, tempFileName));
 								Cursor = Cursors.Default;
 							}
 						}
 
 						private void mnuGraphEditTitle_Click(object sender, EventArgs e)
 						{
-							InputBox.Show(Resources.EditTitle, Resources.EditTitlePrompt,
-								ref _title);
+							if (InputBox.Show(Resources.EditTitle, Resources.EditTitlePrompt,
+								ref _title) == DialogResult.OK)
+								IsDataChanged = true;
 						}
 
 				#endregion menu: graph
@@ -1151,7 +1155,7 @@ namespace Bildfpl
 				// 
 				this.mnuFilePrint.Name = "mnuFilePrint";
 				resources.ApplyResources(this.mnuFilePrint, "mnuFilePrint");
-				this.mnuFilePrint.DropDownOpening += new System.EventHandler(this.mnuFilePrint_DropDownOpening);
+				this.mnuFile.DropDownOpening += new System.EventHandler(this.mnuFilePrint_DropDownOpening);
 				this.mnuFilePrint.Click += new System.EventHandler(this.mnuFilePrint_Click);
 				// 
 				// mnuFileN2

@@ -16,6 +16,7 @@ namespace Bildfpl.UserControls
 		#region fields
 
         XUnit _selectedUnit;
+        bool _parsingTypedText;
 
         #endregion
 
@@ -40,10 +41,12 @@ namespace Bildfpl.UserControls
         protected override void OnTextBoxTextChanged(object source, EventArgs e)
         {
             // Text set by UpdateEditText must not be parsed back; partial input is parsed silently
-            // while typing.
+            // while typing, and the text typed is not rewritten meanwhile.
             if (ChangingText == false)
             {
+                _parsingTypedText = true;
                 SetValueFromText(true);
+                _parsingTypedText = false;
             }
             base.OnTextBoxTextChanged(source, e);
         }
@@ -57,7 +60,7 @@ namespace Bildfpl.UserControls
                 Value = (decimal)_selectedUnit.Value;
                 return true;
             }
-            catch (ArgumentException)
+            catch (Exception ex) when (ex is ArgumentException || ex is OverflowException)
             {
                 if (ignoreInvalidValues == false)
                 {
@@ -77,13 +80,15 @@ namespace Bildfpl.UserControls
         {
             // Invalid text keeps focus here after the message is shown.
             e.Cancel = !SetValueFromText(false);
+            base.OnValidating(e);
         }
 
         /// <summary>
-        /// Base is not called, so the text includes the unit.
+        /// Base is not called, so the text includes the unit. Text being typed is left as it is.
         /// </summary>
         protected override void UpdateEditText()
         {
+            if (_parsingTypedText) return;
             ChangingText = true;
             Text = SelectedUnit.ToString();
         }
