@@ -37,7 +37,7 @@ namespace Bildfpl
 		/// <summary>
 		/// Temp PDFs written by mnuGraphCreate_Click, deleted in Main_FormClosed.
 		/// </summary>
-		private readonly IList<string> CREATED_PDF_FILES = new List<string>();
+		private readonly IList<string> _createdPdfFiles = new List<string>();
 		private int _nextNewNumber;
 		private bool _isDataChanged;
 
@@ -162,13 +162,13 @@ namespace Bildfpl
 
 			private void InitHelpFile()
 			{
-				var FPL_EXE_PATH = Path.GetDirectoryName(Application.ExecutablePath);
+				var exePath = Path.GetDirectoryName(Application.ExecutablePath);
 				// Adds a trailing separator so the "Help" folder is appended as a child of the
 				// executable's folder.
-				if (!FPL_EXE_PATH.EndsWith(Path.DirectorySeparatorChar.ToString()))
-					FPL_EXE_PATH += Path.DirectorySeparatorChar;
+				if (!exePath.EndsWith(Path.DirectorySeparatorChar.ToString()))
+					exePath += Path.DirectorySeparatorChar;
 
-				_helpFile = FPL_EXE_PATH + "Help" + Path.DirectorySeparatorChar + Resources.UserGuidePdf;
+				_helpFile = exePath + "Help" + Path.DirectorySeparatorChar + Resources.UserGuidePdf;
 				if (!File.Exists(_helpFile))
 					_helpFile = null;
 			}
@@ -535,7 +535,7 @@ namespace Bildfpl
 								// file name, so earlier files need not be overwritten.
 								tempFileName = string.Format("{0}{1}_{2:yyyyMMddHHmmssfff}.pdf", Path.GetTempPath(), Path.GetFileNameWithoutExtension(dlgOpenFile.FileName), DateTime.Now);
 								new FplPdfCreator(DataSource, new FplPdfCreatorSettings(Settings)).CreatePDF(tempFileName);
-								CREATED_PDF_FILES.Add(tempFileName);
+								_createdPdfFiles.Add(tempFileName);
 
 								webBrowser.loadPdf(tempFileName);
 								SetStatus(string.Format(Resources.PDFCreated, tempFileName));
@@ -720,7 +720,7 @@ namespace Bildfpl
 							return new []{col.GetPair()};
 						}
 
-						private void mnuFilePrint_DropDownOpening(object sender, EventArgs e)
+						private void mnuFile_DropDownOpening(object sender, EventArgs e)
 						{
 							mnuFilePrint.Enabled = webBrowser.Visible;
 						}
@@ -814,7 +814,7 @@ namespace Bildfpl
 					{
 						// Deletion errors are ignored, so a file that cannot be deleted simply
 						// stays in the temp folder.
-						foreach (string file in CREATED_PDF_FILES)
+						foreach (string file in _createdPdfFiles)
 						{
 							try
 							{
@@ -1155,7 +1155,7 @@ namespace Bildfpl
 				// 
 				this.mnuFilePrint.Name = "mnuFilePrint";
 				resources.ApplyResources(this.mnuFilePrint, "mnuFilePrint");
-				this.mnuFile.DropDownOpening += new System.EventHandler(this.mnuFilePrint_DropDownOpening);
+				this.mnuFile.DropDownOpening += new System.EventHandler(this.mnuFile_DropDownOpening);
 				this.mnuFilePrint.Click += new System.EventHandler(this.mnuFilePrint_Click);
 				// 
 				// mnuFileN2
