@@ -274,8 +274,7 @@ namespace Bildfpl
 					stationIdx++;
 				}
 
-				var fpl = new Fpl(stops, trains, _title);
-				return fpl;
+				return new Fpl(stops, trains, _title);
 			}
 
 			private void DataToUi(Fpl value)

@@ -182,8 +182,7 @@ namespace Bildfpl.UserControls
     {
       if (_exampleData == null)
       {
-        byte[] bA = Properties.Resources.ExampleFpl;
-        using (MemoryStream stream = new MemoryStream(bA))
+        using (MemoryStream stream = new MemoryStream(Properties.Resources.ExampleFpl))
         {
           _exampleData = new FplSerializer().Deserialize(stream);
         }

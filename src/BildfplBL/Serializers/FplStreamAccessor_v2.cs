@@ -30,8 +30,7 @@ namespace BildfplBL.Serializers
 			// zeros (trailing ones dropped), and from 20000 on the value lies between -1 and 0.
 			int integer = ReadInt32();
 			UInt16 fraction = (UInt16)ReadInt16();
-			decimal result = decimal.Parse((fraction >= 20000 ? "-" : "") + integer + "." + (fraction >= 10000 ? (fraction % 10000).ToString("0000").TrimEnd('0') : fraction.ToString()), CultureInfo.InvariantCulture);
-			return result;
+			return decimal.Parse((fraction >= 20000 ? "-" : "") + integer + "." + (fraction >= 10000 ? (fraction % 10000).ToString("0000").TrimEnd('0') : fraction.ToString()), CultureInfo.InvariantCulture);
 		}
 
 		public override DateTime? ReadOADate()
