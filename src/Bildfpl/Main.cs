@@ -255,7 +255,7 @@ namespace Bildfpl
 					// CalcRelativeDistance.
 					stops.Add(stationIdx,
 						new StopStation(stationIdx, row.Cells[colIdx++].Value as string,
-									   (decimal)(row.Cells[colIdx++].Value ?? new decimal(0)), (decimal)(row.Cells[colIdx++].Value ?? new decimal(0))));
+									   (decimal)(row.Cells[colIdx++].Value ?? 0m), (decimal)(row.Cells[colIdx++].Value ?? 0m)));
 
 					while (colIdx < gridView.Columns.Count)
 					{
@@ -305,7 +305,7 @@ namespace Bildfpl
 					row[1] = st.Distance;
 
 					// colIdx is pre-incremented, so the first arrival lands at index 3.
-					int colIdx=2;
+					int colIdx=LAST_NON_TRAIN_COLUMN_INDEX;
 					foreach (Train train in value.Trains)
 					{
 						// Each train is expected to hold a stop for every station ID.
@@ -358,14 +358,14 @@ namespace Bildfpl
 			private void CalcRelativeDistance(int rowIndex, bool onlyCurrent)
 			{
 				if (rowIndex == 0)
-					gridView[2, 0].Value = new decimal(0);
+					gridView[2, 0].Value = 0m;
 				else
-					gridView[2, rowIndex].Value = (decimal)(gridView[1, rowIndex].Value ?? new decimal(0)) - (decimal)(gridView[1, rowIndex - 1].Value ?? new decimal(0));
+					gridView[2, rowIndex].Value = (decimal)(gridView[1, rowIndex].Value ?? 0m) - (decimal)(gridView[1, rowIndex - 1].Value ?? 0m);
 
 				// After an edit the following row's value changes too, because its predecessor
 				// changed.
 				if (onlyCurrent || gridView.Rows[rowIndex + 1].IsNewRow) return ;
-				gridView[2, rowIndex + 1].Value = (decimal)(gridView[1, rowIndex + 1].Value ?? new decimal(0)) - (decimal)(gridView[1, rowIndex].Value ?? new decimal(0));
+				gridView[2, rowIndex + 1].Value = (decimal)(gridView[1, rowIndex + 1].Value ?? 0m) - (decimal)(gridView[1, rowIndex].Value ?? 0m);
 			}
 
 			private void SetError(int rowIndex, string msg)
