@@ -25,13 +25,25 @@ namespace Bildfpl.Tests
 			}
 		}
 
+		private static string PageContent(PdfDocument doc)
+		{
+			return Encoding.ASCII.GetString(doc.Pages[0].Contents.Elements.GetDictionary(0).Stream.UnfilteredValue);
+		}
+
 		[Fact]
-		public void GraphIsOneLandscapeA4Page()
+		public void GraphIsOneLandscapeA4PageOverTheHoursOfItsTimes()
 		{
 			PdfDocument doc = CreateAndRead(FplSerializerTests.CreateFpl());
 			Assert.Equal(1, doc.PageCount);
 			Assert.Equal(842, doc.Pages[0].MediaBox.Width, 0);
 			Assert.Equal(595, doc.Pages[0].MediaBox.Height, 0);
+
+			// A time typed on a later day than the others keeps the axis on the hours 7 to 9.
+			Fpl fpl = FplSerializerTests.CreateFpl();
+			fpl.Trains[0].Stops[1].Arrival = FplSerializerTests.At(7, 10).AddDays(1);
+			string content = PageContent(CreateAndRead(fpl));
+			Assert.Contains("(9) Tj", content);
+			Assert.DoesNotContain("(10) Tj", content);
 		}
 
 		[Fact]
@@ -39,8 +51,7 @@ namespace Bildfpl.Tests
 		{
 			var settings = new FplPdfCreatorSettings(FplSettings.DefaultSettings) { TitleColor = XColor.FromArgb(0, 128, 0) };
 			PdfDocument doc = CreateAndRead(FplSerializerTests.CreateFpl(), settings);
-			string content = Encoding.ASCII.GetString(doc.Pages[0].Contents.Elements.GetDictionary(0).Stream.UnfilteredValue);
-			Assert.Matches(@"0 0\.502 0 rg\s[^()]*\(Strecke 1\) Tj", content);
+			Assert.Matches(@"0 0\.502 0 rg\s[^()]*\(Strecke 1\) Tj", PageContent(doc));
 		}
 
 		[Fact]

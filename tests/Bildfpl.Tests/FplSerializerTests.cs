@@ -88,6 +88,10 @@ namespace Bildfpl.Tests
 			Fpl fpl = CreateFpl();
 			Assert.Equal(TrainDirection.Forward, fpl.Trains[0].GetDirection());
 			Assert.Equal(TrainDirection.Backward, fpl.Trains[1].GetDirection());
+
+			// A first time typed on a later day than the others still comes first in the day.
+			fpl.Trains[0].Stops[0].Departure = At(7, 0).AddDays(1);
+			Assert.Equal(TrainDirection.Forward, fpl.Trains[0].GetDirection());
 		}
 	}
 }

@@ -25,7 +25,7 @@ namespace BildfplBL.Entities
 
 		/// <summary>
 		/// Backward when the train runs from the last station towards the first, i.e. its time at
-		/// the first station that has one is later than at the last station that has one.
+		/// the first station that has one is later in the day than at the last station that has one.
 		/// </summary>
 		public TrainDirection GetDirection()
 		{
@@ -33,7 +33,7 @@ namespace BildfplBL.Entities
 						 orderby x.Key
 						 let time = x.Value.Arrival ?? x.Value.Departure
 						 where time != null
-						 select time.Value).ToList();
+						 select time.Value.TimeOfDay).ToList();
 			return times.Count > 1 && times.First() > times.Last() ? TrainDirection.Backward : TrainDirection.Forward;
 		}
 	}

@@ -151,7 +151,7 @@ namespace BildfplBL.Serializers
     private XPoint ToXPoint(DateTime time, decimal distance)
     {
       // PDF y grows downwards, so the smallest distance sits on the top edge of the graph.
-      return new XPoint(_graphBB.X + _factorX * (time.Ticks - _minTime), _graphBB.Y + _factorY * (double)(distance - _minDistance));
+      return new XPoint(_graphBB.X + _factorX * (time.TimeOfDay.Ticks - _minTime), _graphBB.Y + _factorY * (double)(distance - _minDistance));
     }
 
     private void DrawAxises()
@@ -213,11 +213,12 @@ namespace BildfplBL.Serializers
       _minTime = long.MaxValue;
       long maxTime = long.MinValue;
       // Null arrivals and departures are skipped. Union also drops duplicate times within a train.
+      // Only the time of day counts: typed times carry the day they were typed, read ones the day they were saved.
       foreach (DateTime? time in this.Fpl.Trains.SelectMany(x => x.Stops.Select(y => y.Value.Arrival).Union(x.Stops.Select(y => y.Value.Departure))))
       {
         if (time == null) continue;
-        if (time.Value.Ticks < _minTime) _minTime = time.Value.Ticks;
-        if (time.Value.Ticks > maxTime) maxTime = time.Value.Ticks;
+        if (time.Value.TimeOfDay.Ticks < _minTime) _minTime = time.Value.TimeOfDay.Ticks;
+        if (time.Value.TimeOfDay.Ticks > maxTime) maxTime = time.Value.TimeOfDay.Ticks;
       }
       // Keine Zeit gefunden => Default-Werte
       if (_minTime == long.MaxValue || maxTime == long.MinValue)
@@ -235,7 +236,7 @@ namespace BildfplBL.Serializers
       {
         double x = _graphBB.X + _factorX * (time - _minTime);
         _gfx.DrawLine(penAxis, x, _graphBB.Y - offset1, x, _graphBB.Y + _graphBB.Height + offset1);
-        // Only the hour of the day is shown, so a chart running past midnight starts again at 0.
+        // Only the hour of the day is shown, so the closing line of a chart that reaches midnight reads 0.
         string s = new DateTime(time).Hour.ToString();
         XSize size = _gfx.MeasureString(s, this.Settings.AxisLabelFont);
         double off = size.Width / 2.0;
